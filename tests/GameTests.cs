@@ -1,5 +1,5 @@
 // One test a job of shared/JOBS.md, then the rules they rest on; each starts the game as play/ does.
-// The engine's state is shared, so the tests stay in this one class, which xunit runs in order.
+// The engine's state is shared, so the tests stay in this one class, whose tests xunit runs one at a time.
 using System;
 using System.Linq;
 using UnityEngine;
