@@ -1,6 +1,7 @@
 // One test a job of shared/JOBS.md, then the rules they rest on; each starts the game as play/ does.
 // The engine's state is shared, so the tests stay in this one class, whose tests xunit runs one at a time.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -13,6 +14,11 @@ public class GameTests {
 
 	static Planet fPlanet(int i) {
 		return Engine.vScene.Find(go => go.name == "Planet " + i).GetComponent<Planet>();
+	}
+
+	// The ships in flight.
+	static IEnumerable<Unit> fUnits() {
+		return Engine.vScene.Select(go => go.GetComponent<Unit>()).Where(u => u != null);
 	}
 
 	static Scripthandler fHandler() {
@@ -66,7 +72,7 @@ public class GameTests {
 		string s = Play.fCommand("click Planet 3");
 		Assert.Contains("Planet 0: owner 0, shows 5, ships 5/0/0", s);
 		Assert.Contains("ships in flight: 5\n", s);
-		Assert.All(Engine.vScene.Select(go => go.GetComponent<Unit>()).Where(u => u != null), u => Assert.Equal((0, "Planet 3"), (u.vColor, u.vTarget.name)));
+		Assert.All(fUnits(), u => Assert.Equal((0, "Planet 3"), (u.vColor, u.vTarget.name)));
 	}
 
 	[Fact]
@@ -132,7 +138,7 @@ public class GameTests {
 		Assert.Contains("Planet 1: owner 1, shows 6, ships 0/6/0", s);
 		Assert.Contains("Planet 2: owner 2, shows 6, ships 0/0/6", s);
 		Assert.Contains("ships in flight: 10\n", s);
-		Assert.All(Engine.vScene.Select(go => go.GetComponent<Unit>()).Where(u => u != null), u => Assert.Equal("Planet 0", u.vTarget.name));
+		Assert.All(fUnits(), u => Assert.Equal("Planet 0", u.vTarget.name));
 	}
 
 	[Fact]
