@@ -49,7 +49,7 @@ public class AI : MonoBehaviour {
 		}
 	}
 	
-	public void Main () {
+	public void Awake () {
 		gos = GameObject.FindGameObjectsWithTag("Planet");
 		gob = gos;
 	}

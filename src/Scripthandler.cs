@@ -67,9 +67,8 @@ public class Scripthandler : MonoBehaviour {
 		}
 	}
 	
-	public void Main () {
-		// Planets are gathered in Main, so gos is empty until that runs and win checks count
-		// nothing before then.
+	public void Awake () {
+		// Planets are gathered once, when the scene loads; the win check counts their owners.
 		gos = GameObject.FindGameObjectsWithTag("Planet");
 	}
 }

@@ -13,7 +13,7 @@ namespace UnityEngine {
 		internal static List<GameObject> vDestroyed = new List<GameObject>();
 		internal static int vLoad = -1;
 
-		// Awake, then Main, of every behaviour, for all objects before any Start.
+		// Awake of every behaviour, for all objects before any Start.
 		public static void Load(int vLevel) {
 			vScene = vBuild(vLevel);
 			foreach (GameObject go in vScene.ToList())
@@ -21,10 +21,8 @@ namespace UnityEngine {
 		}
 
 		internal static void Wake(GameObject go) {
-			foreach (MonoBehaviour b in go.vComponents.OfType<MonoBehaviour>()) {
+			foreach (MonoBehaviour b in go.vComponents.OfType<MonoBehaviour>())
 				b.SendMessage("Awake");
-				b.SendMessage("Main");
-			}
 		}
 
 		static List<MonoBehaviour> Behaviours(IEnumerable<GameObject> vObjects) {
