@@ -118,7 +118,7 @@ public class Planet : MonoBehaviour {
 		if (((Scripthandler)vSH).vSelected != gameObject && ((Scripthandler)vSH).vSelected != null) {
 			vHalf = ((Scripthandler)vSH).vSelected.GetComponent<Planet>().vUnits[0] / 2;
 			((Scripthandler)vSH).vSelected.GetComponent<Planet>().vHalf = vHalf;
-			((Scripthandler)vSH).vSelected.GetComponent<Planet>().fSend(((Scripthandler)vSH).vSelected.GetComponent<Planet>().vOwner, gameObject);
+			((Scripthandler)vSH).vSelected.GetComponent<Planet>().fSend(0, gameObject);
 		}
 	}
 	

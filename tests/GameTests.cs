@@ -73,6 +73,10 @@ public class GameTests {
 		Assert.Contains("Planet 0: owner 0, shows 5, ships 5/0/0", s);
 		Assert.Contains("ships in flight: 5\n", s);
 		Assert.All(fUnits(), u => Assert.Equal((0, "Planet 3"), (u.vColor, u.vTarget.name)));
+		// Captured while still selected, it sends none of its new owner's ships.
+		fPlanet(0).vUnits = new[] { 0, 0, 4 };
+		Play.fCommand("wait 1");
+		Assert.Contains("Planet 0: owner 2, shows 4, ships 0/0/4", Play.fCommand("click Planet 4"));
 	}
 
 	[Fact]
