@@ -24,12 +24,11 @@ public class Deselector : MonoBehaviour {
 	}
 	
 	public void fDeselect() {
-		bool c = true;
 		((Scripthandler)vSH).vSelected = null;
 		foreach(GameObject go in gos) {
 			// Shrinks the light only on selected planets, undoing the +1 range added when a planet
 			// was selected.
-			if (go.GetComponent<Planet>().vSelected == c)
+			if (go.GetComponent<Planet>().vSelected)
 				go.light.range = go.light.range - 1;
 			go.GetComponent<Planet>().vSelected = false;
 		}

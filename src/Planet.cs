@@ -77,8 +77,7 @@ public class Planet : MonoBehaviour {
 	}
 	
 	public void OnGUI() {
-		bool a = true;
-		if (vSelected == a && vOwner == 0) {
+		if (vSelected && vOwner == 0) {
 			GUI.Box(new Rect(0, Screen.height - 100, Screen.width, 100), string.Empty);
 			GUI.Label( new Rect( 15 , Screen.height - 90, 200, 20), vName);
 			GUI.Label(new Rect(15, Screen.height - 70, 200, 20), "Factories: "+vBuildings);
@@ -126,9 +125,8 @@ public class Planet : MonoBehaviour {
 		// Integer halving: 7 ships send 3, and a single ship sends none.
 		vHalf = vUnits[vC] / 2;
 		for (int i = 0; i < vHalf; i++) {
-			GameObject go = null;
 			// The prefab comes from the planet's owner, while the ship's side comes from vC.
-			go = Instantiate(clone[vOwner], transform.position, transform.rotation) as GameObject;
+			GameObject go = Instantiate(clone[vOwner], transform.position, transform.rotation) as GameObject;
 			go.GetComponent<Unit>().vColor = vC;
 			go.GetComponent<Unit>().vPower = vPower;
 			go.GetComponent<Unit>().vTarget = vTarget;
