@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class Deselector : MonoBehaviour {
 	public GameObject vSHO;
-	public Component vSH;
+	public Scripthandler vSH;
 	public GameObject[] gos;
 	
 	public void Start () {
@@ -24,7 +24,7 @@ public class Deselector : MonoBehaviour {
 	}
 	
 	public void fDeselect() {
-		((Scripthandler)vSH).vSelected = null;
+		vSH.vSelected = null;
 		foreach(GameObject go in gos) {
 			// Shrinks the light only on selected planets, undoing the +1 range added when a planet
 			// was selected.

@@ -13,7 +13,7 @@ public class Planet : MonoBehaviour {
 	public int vRotationSpeed;
 	public int vBuildings;
 	public GameObject vSHO;
-	public Component vSH;
+	public Scripthandler vSH;
 	public int vHalf;
 	public GameObject[] clone;
 	public int vPower;
@@ -85,7 +85,7 @@ public class Planet : MonoBehaviour {
 			// Income shown is per produced ship, not per second: 10 per factory each time
 			// fManufacture adds a ship.
 			GUI.Label(new Rect(15, Screen.height - 30, 200, 20), "Income: "+vBuildings*10);
-			GUI.Label(new Rect(Screen.width - 200, Screen.height - 90, 200, 20), "Player Money: " + ((Scripthandler)vSH).vMoney[0] + " $");
+			GUI.Label(new Rect(Screen.width - 200, Screen.height - 90, 200, 20), "Player Money: " + vSH.vMoney[0] + " $");
 		
 			if (GUI.Button(new Rect(200, Screen.height - 90, 80, 80), "Buy factory \n1000$")) {
 				fBuyFac();
@@ -94,8 +94,8 @@ public class Planet : MonoBehaviour {
 	}
 
 	public void fBuyFac() {
-		if (((Scripthandler)vSH).vMoney[vOwner] >= 1000) {
-			((Scripthandler)vSH).vMoney[vOwner] = ((Scripthandler)vSH).vMoney[vOwner] - 1000;
+		if (vSH.vMoney[vOwner] >= 1000) {
+			vSH.vMoney[vOwner] = vSH.vMoney[vOwner] - 1000;
 			vBuildings = vBuildings + 1;
 			// Each factory cuts the production interval by 25 frames; from 1000, forty factories
 			// reach the floor of 1.
@@ -107,17 +107,17 @@ public class Planet : MonoBehaviour {
 	
 	public void OnMouseDown() {
 		// Selecting needs no current selection, player ownership and at least one ship.
-		if (((Scripthandler)vSH).vSelected == null && vOwner == 0 && vUnits[0] > 0) {	
+		if (vSH.vSelected == null && vOwner == 0 && vUnits[0] > 0) {	
 			vSelected = true;
-			((Scripthandler)vSH).vSelected = gameObject;
+			vSH.vSelected = gameObject;
 			gameObject.light.range = gameObject.light.range + 1;
 		}
 		// Any click on another planet while one is selected sends from the selected planet, even
 		// to the player's own planets.
-		if (((Scripthandler)vSH).vSelected != gameObject && ((Scripthandler)vSH).vSelected != null) {
-			vHalf = ((Scripthandler)vSH).vSelected.GetComponent<Planet>().vUnits[0] / 2;
-			((Scripthandler)vSH).vSelected.GetComponent<Planet>().vHalf = vHalf;
-			((Scripthandler)vSH).vSelected.GetComponent<Planet>().fSend(0, gameObject);
+		if (vSH.vSelected != gameObject && vSH.vSelected != null) {
+			vHalf = vSH.vSelected.GetComponent<Planet>().vUnits[0] / 2;
+			vSH.vSelected.GetComponent<Planet>().vHalf = vHalf;
+			vSH.vSelected.GetComponent<Planet>().fSend(0, gameObject);
 		}
 	}
 	
@@ -203,7 +203,7 @@ public class Planet : MonoBehaviour {
 		if (vCounter < 0) {
 			vUnits[vOwner] = vUnits[vOwner] + 1;
 			vCounter = vCounterInt;
-			((Scripthandler)vSH).vMoney[vOwner] = ((Scripthandler)vSH).vMoney[vOwner] + vBuildings*10;
+			vSH.vMoney[vOwner] = vSH.vMoney[vOwner] + vBuildings*10;
 		}
 	}
 	
